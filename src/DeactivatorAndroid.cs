@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides its own object as soon as it wakes, every time it is enabled in a scene.
+/// </summary>
+public class DeactivatorAndroid : MonoBehaviour {
+	void Awake () {
+		gameObject.SetActive (false);
+	}
+}
