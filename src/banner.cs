@@ -47,6 +47,7 @@ public class banner : MonoBehaviour {
 		}
 		else if(this != _ins){
 			Destroy (gameObject);
+			return;
 		}
 		// data from your Chartboost account
 

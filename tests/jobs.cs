@@ -54,10 +54,15 @@ public class jobs : IDisposable
 		Assert.Equal(0, PlayerPrefs.GetInt("showinster"));
 
 		banner first = banner.ins;
+		press(2);
+		banner.ins.checkvideos();
+		Time.Step(1);
 		GameObject second = new GameObject("banner");
 		second.AddComponent<banner>();
 		Assert.True(second == null);
 		Assert.Same(first, banner.ins);
+		Assert.Equal(2, PlayerPrefs.GetInt("showinster"));
+		Assert.True(ChartboostAndroid.hasCachedRewardedVideo("football logo quiz"));
 		int hints = main.ins.hintnumber;
 		watchvideo();
 		Assert.Equal(hints + 1, main.ins.hintnumber);
