@@ -184,5 +184,6 @@ public class jobs : IDisposable
 			Assert.NotEqual("", data.hint[i + 1]);
 			Assert.Equal("", data.hint[i + 2]);
 		}
+		Assert.EndsWith("official language is Montenegrin", data.hint[457]);
 	}
 }
