@@ -1,4 +1,4 @@
-// The game's jobs, each through the scene that the example loads. The scripts share static state
+// The game's behaviour, each case through the scene that the example loads. The scripts share static state
 // (PlayerPrefs, the plugins' events, the clock), so the tests run one at a time.
 using System;
 using UnityEngine;
@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class jobs : IDisposable
+public class gametests : IDisposable
 {
 	GameObject[] scene = game.load();
 
