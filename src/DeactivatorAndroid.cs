@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Hides its own object as soon as it wakes, every time it is enabled in a scene.
+/// Hides its own object as soon as it wakes in a scene.
 /// </summary>
 public class DeactivatorAndroid : MonoBehaviour {
 	void Awake () {
